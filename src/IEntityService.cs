@@ -1,0 +1,25 @@
+using System.Threading.Tasks;
+using System.Collections.Generic;
+
+namespace Ixdalin.Sybefen.Services
+{
+    /// <summary>
+    /// Provides method for querying domain entities.
+    /// </summary>
+    /// <typeparam name="TEntity">Entity to which query is performed in the repository.</typeparam>
+    /// <typeparam name="TQuery">Query which will be converted into a remote query.</typeparam>
+    public interface IEntityService<TEntity, in TQuery> 
+        where TEntity : class
+        where TQuery : class
+    {
+        /// <summary>
+        /// Queries for entities.
+        /// </summary>
+        /// <remarks>
+        /// Use this method to asynchronously query for entities.
+        /// </remarks>
+        /// <param name="query">All parameters that user might use to make his query. Should contain all data needed to convert it into a remote Query.</param>
+        /// <returns>Query postcondition. May contain entities or error.</returns>
+        Task<IEnumerable<TEntity>> QueryAsync(TQuery query);
+    }
+}
