@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Ixdalin.Sybefen.Queries;
-using Ixdalin.Sybefen.Queries.Extensions;
 using Ixdalin.Sybefen.Queries.Models;
 using Ixdalin.Sybefen.Services.Configurations;
 using Ixdalin.Sybefen.Services.Constants;

@@ -149,12 +149,17 @@ namespace Ixdalin.Sybefen.Services
         }
 
         /// <summary>
-        /// The arguments are swapped, so when both bounds are set, the later date wins: max(1 Mar,
-        /// 5 May) is 5 May. When one bound is null, the other is returned.
+        /// When both bounds are set, the later date wins: max(1 Mar, 5 May) is 5 May. When one
+        /// bound is null, the other is returned.
         /// </summary>
         private DateTime? GetMaximumDateTime(DateTime? lhsDateTime, DateTime? rhsDateTime)
         {
-            return GetMinimumDateTime(rhsDateTime, lhsDateTime);
+            if (lhsDateTime != null && rhsDateTime != null)
+            {
+                return lhsDateTime > rhsDateTime ? lhsDateTime : rhsDateTime;
+            }
+
+            return lhsDateTime == null ? rhsDateTime : lhsDateTime;
         }
 
         /// <summary>

@@ -11,22 +11,16 @@ using Ixdalin.Sybefen.Services.Models.Configurations;
 using System;
 using Ixdalin.MessageBroker.Contracts.Payloads;
 using Ixdalin.Sybefen.Infrastructure.Models;
-using Ixdalin.MessageBroker.Contracts.RequestResponse.Authorization;
 using Ixdalin.MessageBroker.Contracts.RequestResponse.CommandTypes;
 using Ixdalin.MessageBroker.Contracts.RequestResponse.EventTypes;
 using Ixdalin.Sybefen.Services.Models.Events;
 using Ixdalin.Sybefen.Services.Models.Commands;
-using Ixdalin.Sybefen.Services.Models.AuditTrails;
-using Ixdalin.MessageBroker.Contracts.RequestResponse.AuditTrails;
-using Ixdalin.MessageBroker.Contracts.RequestResponse.Reports;
-using Ixdalin.SYBEFEN.Infrastructure.Models;
 using Ixdalin.MessageBroker.Contracts.RequestResponse;
 using System.Collections;
 using System.Globalization;
 using Ixdalin.Sybefen.Queries.Models;
 using Ixdalin.Sybefen.Services.Models;
-using Ixdalin.Sybefen.Services.Models.Analytics;
-using Ixdalin.MessageBroker.Contracts.RequestResponse.Analytics;
+using Area = Ixdalin.Sybefen.Services.Models.Configurations.Area;
 
 namespace Ixdalin.Sybefen.Services.Configurations
 {

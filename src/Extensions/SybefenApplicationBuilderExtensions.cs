@@ -64,6 +64,8 @@ namespace Ixdalin.Sybefen.Services.Extensions
             services.AddTransient<ICredentialHolderService, CredentialHolderService>();
             services.AddTransient<ICredentialService, CredentialService>();
             services.AddTransient<IEventTypeAdapter, EventTypeAdapter>();
+            services.AddTransient<ICommandService, CommandService>();
+            services.AddAutoMapper(cfg => cfg.AddProfile<SybefenProfile>());
 
             // Query cursors are encoded and decoded through the Base64 transform.
             services.AddTransient<ICursorTransform, Base64CursorTransform>();

@@ -10,19 +10,19 @@ namespace Ixdalin.Sybefen.Services.Models.Configurations
     /// </summary>
     public class OssSoCard
     {
-        public OssSoCard(CardState cardState, String codeData = null, Int32 cardType = 0,
+        public OssSoCard(CardState state, String codeData = null, Int32 cardType = 0,
             String credentialHolderId = null, DateTime? validFrom = null, DateTime? validUntil = null,
-            bool hasExtendendUnlockTime = false)
+            bool hasExtendedUnlockTime = false)
         {
             CodeData = codeData;
             // The integer is cast straight to CardType without a range check. A value with no
             // matching member is kept as it is.
             CardType = (CardType) cardType;
-            CardState = cardState;
+            CardState = state;
             CredentialHolderId = credentialHolderId;
             ValidFrom = validFrom;
             ValidUntil = validUntil;
-            HasExtendedUnlockTime = hasExtendendUnlockTime;
+            HasExtendedUnlockTime = hasExtendedUnlockTime;
         }
 
         /// <summary>

@@ -1,0 +1,8 @@
+using Ixdalin.Sybefen.Core.Queries;
+
+namespace Ixdalin.Sybefen.Hosting.Queries
+{
+    public class ConnectionStringProvider : IConnectionStringProvider
+    {
+    }
+}

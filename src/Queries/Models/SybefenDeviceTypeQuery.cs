@@ -1,0 +1,9 @@
+namespace Ixdalin.Sybefen.Queries.Models
+{
+    /// <summary>
+    /// Asks for all device types.
+    /// </summary>
+    public class SybefenDeviceTypeQuery
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Ixdalin.Sybefen.Queries
+{
+    public class PatrolReaderQueries : IPatrolReaderQueries
+    {
+    }
+}
