@@ -9,14 +9,14 @@ namespace Ixdalin.Sybefen.Infrastructure.Models
     {
         public string Cardid { get; set; }
 
-        public string Persid { get; set; }
+        public string? Persid { get; set; }
 
         /// <summary>
         /// Id of the division the card belongs to.
         /// </summary>
         public string Clientid { get; set; }
 
-        public string Cardno { get; set; }
+        public string? Cardno { get; set; }
 
         public DateTime? Validfrom { get; set; }
 

@@ -7,6 +7,6 @@ namespace Ixdalin.Sybefen.Infrastructure.Models
     {
         public string Companyid { get; set; }
 
-        public string Name { get; set; }
+        public string? Name { get; set; }
     }
 }

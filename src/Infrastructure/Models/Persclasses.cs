@@ -7,6 +7,6 @@ namespace Ixdalin.Sybefen.Infrastructure.Models
     {
         public string Persclassid { get; set; }
 
-        public string Displaytextcustomer { get; set; }
+        public string? Displaytextcustomer { get; set; }
     }
 }

@@ -16,19 +16,19 @@ namespace Ixdalin.Sybefen.Infrastructure.Models
 
         public string Lastname { get; set; }
 
-        public string Firstname { get; set; }
+        public string? Firstname { get; set; }
 
         public int? Sex { get; set; }
 
-        public string Dateofbirth { get; set; }
+        public string? Dateofbirth { get; set; }
 
-        public string Companyid { get; set; }
+        public string? Companyid { get; set; }
 
-        public string Persclass { get; set; }
+        public string? Persclass { get; set; }
 
-        public Companies Company { get; set; }
+        public Companies? Company { get; set; }
 
-        public Persclasses PersclassNavigation { get; set; }
+        public Persclasses? PersclassNavigation { get; set; }
 
         public ICollection<Cards> Cards { get; set; } = new List<Cards>();
     }

@@ -9,8 +9,8 @@ namespace Ixdalin.Sybefen.Infrastructure.Models
 
         public string Persid { get; set; }
 
-        public string ImageType { get; set; }
+        public string? ImageType { get; set; }
 
-        public byte[] Image { get; set; }
+        public byte[]? Image { get; set; }
     }
 }

@@ -9,11 +9,11 @@ namespace Ixdalin.Sybefen.Queries.Models
 
         public string Name { get; set; }
 
-        public string Description { get; set; }
+        public string? Description { get; set; }
 
-        public string ParentId { get; set; }
+        public string? ParentId { get; set; }
 
-        public string DivisionId { get; set; }
+        public string? DivisionId { get; set; }
 
         public bool IsParking { get; set; }
 

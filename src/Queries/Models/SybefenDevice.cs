@@ -13,15 +13,15 @@ namespace Ixdalin.Sybefen.Queries.Models
 
         public string DisplayText { get; set; }
 
-        public string Description { get; set; }
+        public string? Description { get; set; }
 
-        public string ParentId { get; set; }
+        public string? ParentId { get; set; }
 
-        public string DeviceGroupId { get; set; }
+        public string? DeviceGroupId { get; set; }
 
         public string Family { get; set; }
 
-        public string DivisionId { get; set; }
+        public string? DivisionId { get; set; }
 
         public Dictionary<string, string> Properties { get; set; } = new Dictionary<string, string>();
 

@@ -11,7 +11,7 @@ namespace Ixdalin.Sybefen.Queries.Models
 
         public string DisplayText { get; set; }
 
-        public string Description { get; set; }
+        public string? Description { get; set; }
 
         public string Family { get; set; }
 

@@ -12,7 +12,7 @@ namespace Ixdalin.Sybefen.Queries.Models
 
         public int CardType { get; set; }
 
-        public string CredentialHolderId { get; set; }
+        public string? CredentialHolderId { get; set; }
 
         public DateTime? CardValidFrom { get; set; }
 

@@ -11,7 +11,7 @@ namespace Ixdalin.Sybefen.Queries.Models
 
         public string Name { get; set; }
 
-        public string Description { get; set; }
+        public string? Description { get; set; }
 
         public int Active { get; set; }
     }
