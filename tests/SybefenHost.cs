@@ -17,7 +17,7 @@ namespace Ixdalin.Sybefen.Services.Tests
     {
         private readonly SqliteConnection _connection = new SqliteConnection("Data Source=:memory:");
         private readonly ServiceProvider _provider;
-        private readonly IServiceScope _scope;
+        private readonly AsyncServiceScope _scope;
 
         public SybefenHost(Action<IServiceCollection> configure = null)
         {
@@ -32,7 +32,7 @@ namespace Ixdalin.Sybefen.Services.Tests
             services.ConfigureDbContext<SybefenContext>(options => options.UseSqlite(_connection));
             configure?.Invoke(services);
             _provider = services.BuildServiceProvider();
-            _scope = _provider.CreateScope();
+            _scope = _provider.CreateAsyncScope();
             Context.Database.EnsureCreated();
         }
 
@@ -52,8 +52,9 @@ namespace Ixdalin.Sybefen.Services.Tests
 
         public void Dispose()
         {
-            _scope.Dispose();
-            _provider.Dispose();
+            // MassTransit's services may only be disposed asynchronously.
+            _scope.DisposeAsync().AsTask().GetAwaiter().GetResult();
+            _provider.DisposeAsync().AsTask().GetAwaiter().GetResult();
             _connection.Dispose();
         }
     }
