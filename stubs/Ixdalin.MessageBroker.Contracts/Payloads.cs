@@ -20,13 +20,13 @@ namespace Ixdalin.MessageBroker.Contracts.Payloads
             Additional = additional;
         }
 
-        public string UserId { get; }
+        public string UserId { get; set; }
 
-        public string UserOrigin { get; }
+        public string UserOrigin { get; set; }
 
-        public IDictionary<string, string>? Claims { get; }
+        public IDictionary<string, string>? Claims { get; set; }
 
-        public IDictionary<string, string>? Additional { get; }
+        public IDictionary<string, string>? Additional { get; set; }
 
         public IDictionary<string, string>? GrantedDivisions { get; set; }
     }
@@ -49,17 +49,17 @@ namespace Ixdalin.MessageBroker.Contracts.Payloads
             Properties = properties;
         }
 
-        public string Id { get; }
-        public string DomainId { get; }
-        public string Name { get; }
-        public string Description { get; }
-        public string TypeName { get; }
-        public string ParentId { get; }
-        public string? ExternalId { get; }
-        public IEnumerable<string> DeviceIds { get; }
-        public IEnumerable<string> Categories { get; }
-        public IEnumerable<string> Tags { get; }
-        public IDictionary<string, string> Properties { get; }
+        public string Id { get; set; }
+        public string DomainId { get; set; }
+        public string Name { get; set; }
+        public string Description { get; set; }
+        public string TypeName { get; set; }
+        public string ParentId { get; set; }
+        public string? ExternalId { get; set; }
+        public IEnumerable<string> DeviceIds { get; set; }
+        public IEnumerable<string> Categories { get; set; }
+        public IEnumerable<string> Tags { get; set; }
+        public IDictionary<string, string> Properties { get; set; }
     }
 
     public class CommandType
@@ -76,13 +76,13 @@ namespace Ixdalin.MessageBroker.Contracts.Payloads
             Categories = categories;
         }
 
-        public string Id { get; }
-        public string DomainId { get; }
-        public string Name { get; }
-        public string Description { get; }
-        public IEnumerable<string> Tags { get; }
-        public IDictionary<string, string> Properties { get; }
-        public IEnumerable<string> Categories { get; }
+        public string Id { get; set; }
+        public string DomainId { get; set; }
+        public string Name { get; set; }
+        public string Description { get; set; }
+        public IEnumerable<string> Tags { get; set; }
+        public IDictionary<string, string> Properties { get; set; }
+        public IEnumerable<string> Categories { get; set; }
     }
 
     public class Device
@@ -102,16 +102,16 @@ namespace Ixdalin.MessageBroker.Contracts.Payloads
             Properties = properties;
         }
 
-        public string Id { get; }
-        public string DomainId { get; }
-        public string Name { get; }
-        public string Description { get; }
-        public string DeviceTypeId { get; }
-        public string ParentDeviceId { get; }
-        public string? ExternalId { get; }
-        public IEnumerable<string> Capabilities { get; }
-        public IEnumerable<string> Tags { get; }
-        public IDictionary<string, string> Properties { get; }
+        public string Id { get; set; }
+        public string DomainId { get; set; }
+        public string Name { get; set; }
+        public string Description { get; set; }
+        public string DeviceTypeId { get; set; }
+        public string ParentDeviceId { get; set; }
+        public string? ExternalId { get; set; }
+        public IEnumerable<string> Capabilities { get; set; }
+        public IEnumerable<string> Tags { get; set; }
+        public IDictionary<string, string> Properties { get; set; }
     }
 
     public class DeviceType
@@ -133,17 +133,17 @@ namespace Ixdalin.MessageBroker.Contracts.Payloads
             CommandTypeIds = commandTypeIds;
         }
 
-        public string Id { get; }
-        public string DomainId { get; }
-        public string Name { get; }
-        public string Description { get; }
-        public string DeviceFamily { get; }
-        public IEnumerable<string> Tags { get; }
-        public IDictionary<string, string> Properties { get; }
-        public IEnumerable<string> Categories { get; }
-        public IEnumerable<string> EventTypeIds { get; }
-        public IEnumerable<string> StateTypeIds { get; }
-        public IEnumerable<string> CommandTypeIds { get; }
+        public string Id { get; set; }
+        public string DomainId { get; set; }
+        public string Name { get; set; }
+        public string Description { get; set; }
+        public string DeviceFamily { get; set; }
+        public IEnumerable<string> Tags { get; set; }
+        public IDictionary<string, string> Properties { get; set; }
+        public IEnumerable<string> Categories { get; set; }
+        public IEnumerable<string> EventTypeIds { get; set; }
+        public IEnumerable<string> StateTypeIds { get; set; }
+        public IEnumerable<string> CommandTypeIds { get; set; }
     }
 
     public class EventType
@@ -160,13 +160,13 @@ namespace Ixdalin.MessageBroker.Contracts.Payloads
             Categories = categories;
         }
 
-        public string Id { get; }
-        public string DomainId { get; }
-        public string Name { get; }
-        public string Description { get; }
-        public IEnumerable<string> Tags { get; }
-        public IDictionary<string, string> Properties { get; }
-        public IEnumerable<string> Categories { get; }
+        public string Id { get; set; }
+        public string DomainId { get; set; }
+        public string Name { get; set; }
+        public string Description { get; set; }
+        public IEnumerable<string> Tags { get; set; }
+        public IDictionary<string, string> Properties { get; set; }
+        public IEnumerable<string> Categories { get; set; }
     }
 
     public class OssSoCard
@@ -183,13 +183,13 @@ namespace Ixdalin.MessageBroker.Contracts.Payloads
             HasExtendedUnlockTime = hasExtendedUnlockTime;
         }
 
-        public string CodeData { get; }
-        public int CardType { get; }
-        public CardState CardState { get; }
-        public string CredentialHolderId { get; }
-        public DateTime? ValidFrom { get; }
-        public DateTime? ValidUntil { get; }
-        public bool HasExtendedUnlockTime { get; }
+        public string CodeData { get; set; }
+        public int CardType { get; set; }
+        public CardState CardState { get; set; }
+        public string CredentialHolderId { get; set; }
+        public DateTime? ValidFrom { get; set; }
+        public DateTime? ValidUntil { get; set; }
+        public bool HasExtendedUnlockTime { get; set; }
     }
 
     public class CredentialHolder
