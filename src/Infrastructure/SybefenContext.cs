@@ -1,8 +1,10 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Text.Json;
 using Ixdalin.Sybefen.Infrastructure.Models;
 using Ixdalin.Sybefen.Queries.Models;
 using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.ChangeTracking;
 using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
 
 namespace Ixdalin.Sybefen.Infrastructure
@@ -49,9 +51,13 @@ namespace Ixdalin.Sybefen.Infrastructure
             var properties = new ValueConverter<Dictionary<string, string>, string>(
                 value => JsonSerializer.Serialize(value, (JsonSerializerOptions)null),
                 text => JsonSerializer.Deserialize<Dictionary<string, string>>(text, (JsonSerializerOptions)null));
-            modelBuilder.Entity<SybefenDevice>().Property(e => e.Properties).HasConversion(properties);
-            modelBuilder.Entity<SybefenDeviceType>().Property(e => e.Properties).HasConversion(properties);
-            modelBuilder.Entity<SybefenEventType>().Property(e => e.Properties).HasConversion(properties);
+            var sameProperties = new ValueComparer<Dictionary<string, string>>(
+                (left, right) => left.Count == right.Count && !left.Except(right).Any(),
+                value => value.Count,
+                value => new Dictionary<string, string>(value));
+            modelBuilder.Entity<SybefenDevice>().Property(e => e.Properties).HasConversion(properties, sameProperties);
+            modelBuilder.Entity<SybefenDeviceType>().Property(e => e.Properties).HasConversion(properties, sameProperties);
+            modelBuilder.Entity<SybefenEventType>().Property(e => e.Properties).HasConversion(properties, sameProperties);
         }
     }
 }
