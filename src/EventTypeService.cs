@@ -112,12 +112,12 @@ namespace Ixdalin.Sybefen.Services
             IQueryable<EventType> resultsQuery = eventTypes.AsQueryable();
 
             // filter
-            if (query.Category != null)
+            if (!string.IsNullOrEmpty(query.Category))
             {
                 resultsQuery = resultsQuery.Where(
                     e => e.Categories.Contains(query.Category, StringComparer.InvariantCultureIgnoreCase));
             }
-            if (query.Tag != null)
+            if (!string.IsNullOrEmpty(query.Tag))
             {
                 resultsQuery = resultsQuery.Where(
                     e => e.Tags.Contains(query.Tag, StringComparer.InvariantCultureIgnoreCase));

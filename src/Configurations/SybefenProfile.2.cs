@@ -243,10 +243,10 @@ namespace Ixdalin.Sybefen.Services.Configurations
                 area.Properties = new Dictionary<string, string>();
             }
 
-            // This adds to the area's own Properties dictionary, so the caller gets back that same
-            // instance. Add throws if a "MaxNo" key is already there, so calling this twice on one
-            // area fails the second time.
-            area.Properties.Add("MaxNo", area.MaxNo.ToString());
+            // This sets "MaxNo" in the area's own Properties dictionary, so the caller gets back
+            // that same instance. A "MaxNo" key already there is replaced, so mapping one area
+            // twice gives the same result.
+            area.Properties["MaxNo"] = area.MaxNo.ToString();
 
             return area.Properties;
         }
