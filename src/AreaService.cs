@@ -29,7 +29,7 @@ namespace Ixdalin.Sybefen.Services
             {
                 throw new ArgumentNullException(nameof(query));
             }
-            var queryObj = new SybefenAreaQuery
+            var sybefenQuery = new SybefenAreaQuery
             {
                 DivisionIds = query.DivisionIds.ToArray(),
                 Limit = query.Limit,
@@ -37,7 +37,7 @@ namespace Ixdalin.Sybefen.Services
             };
             if (!string.IsNullOrEmpty(query.AreaId))
             {
-                queryObj.AreaId = query.AreaId;
+                sybefenQuery.AreaId = query.AreaId;
             }
             if (!string.IsNullOrEmpty(query.AreaTypeId))
             {
@@ -45,9 +45,9 @@ namespace Ixdalin.Sybefen.Services
                 {
                     throw new ArgumentException($"Invalid area type {query.AreaTypeId}");
                 }
-                queryObj.AreaTypeId = (int)areaType;
+                sybefenQuery.AreaTypeId = (int)areaType;
             }
-            var queryResult = await _areaQueries.QueryAsync(queryObj);
+            var queryResult = await _areaQueries.QueryAsync(sybefenQuery);
             var areas = new List<Area>();
             foreach (var sybefenArea in queryResult.Records)
             {

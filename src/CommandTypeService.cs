@@ -26,37 +26,37 @@ namespace Ixdalin.Sybefen.Services
             {
                 throw new ArgumentNullException(nameof(query));
             }
-            var query0 = (await GetAllAsync()).AsQueryable();
+            var commandTypes = (await GetAllAsync()).AsQueryable();
             
             if (!string.IsNullOrEmpty(query.Id))
             {
-                query0 = query0.Where(e => string.Equals(e.Id, query.Id, StringComparison.InvariantCultureIgnoreCase));
+                commandTypes = commandTypes.Where(e => string.Equals(e.Id, query.Id, StringComparison.InvariantCultureIgnoreCase));
             }
 
             if (!string.IsNullOrEmpty(query.Name))
             {
-                query0 = query0.Where(e => e.Name.Contains(query.Name));
+                commandTypes = commandTypes.Where(e => e.Name.Contains(query.Name));
             }
             if (!string.IsNullOrEmpty(query.Category))
             {
-                query0 = query0.Where(e => e.Categories.Contains(query.Category, StringComparer.InvariantCultureIgnoreCase));
+                commandTypes = commandTypes.Where(e => e.Categories.Contains(query.Category, StringComparer.InvariantCultureIgnoreCase));
             }
             if (!string.IsNullOrEmpty(query.Tag))
             {
-                query0 = query0.Where(e => e.Tags.Contains(query.Tag, StringComparer.InvariantCultureIgnoreCase));
+                commandTypes = commandTypes.Where(e => e.Tags.Contains(query.Tag, StringComparer.InvariantCultureIgnoreCase));
             }
             if (!string.IsNullOrEmpty(query.Cursor))
             {
-                query0 = query0.Where(e => string.Compare(e.Id, query.Cursor) <= 0);
+                commandTypes = commandTypes.Where(e => string.Compare(e.Id, query.Cursor) <= 0);
             }
 
-            query0 = query0.OrderByDescending(e => e.Id);
-            var query1 = query0.Take(query.Limit + 1).ToList();
+            commandTypes = commandTypes.OrderByDescending(e => e.Id);
+            var page = commandTypes.Take(query.Limit + 1).ToList();
 
             return new CommandTypeDomainQueryResponse()
             {
-                Results = query1.Take(query.Limit).ToList(),
-                NextCursor = query1.Count > query.Limit ? query1[query.Limit].Id : null
+                Results = page.Take(query.Limit).ToList(),
+                NextCursor = page.Count > query.Limit ? page[query.Limit].Id : null
             };
         }
 

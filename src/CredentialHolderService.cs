@@ -61,12 +61,12 @@ namespace Ixdalin.Sybefen.Services
             }
 
             records = records.OrderByDescending(e => e.Persid);
-            var records1 = await records.Take(query.Limit + 1).ToListAsync();
+            var page = await records.Take(query.Limit + 1).ToListAsync();
 
             return new CredentialHolderDomainQueryResponse()
             {
-                Results = _mapper.Map<IEnumerable<Persons>, List<CredentialHolder>>(records1.Take(query.Limit)),
-                NextCursor = records1.Count > query.Limit ? records1[query.Limit].Persid : null
+                Results = _mapper.Map<IEnumerable<Persons>, List<CredentialHolder>>(page.Take(query.Limit)),
+                NextCursor = page.Count > query.Limit ? page[query.Limit].Persid : null
             };
         }
 

@@ -47,12 +47,12 @@ namespace Ixdalin.Sybefen.Services
             }
 
             records = records.OrderByDescending(e => e.Cardid);
-            var records1 = await records.Take(query.Limit + 1).ToListAsync();
+            var page = await records.Take(query.Limit + 1).ToListAsync();
 
             return new CredentialDomainQueryResponse()
             {
-                Results = _mapper.Map<IEnumerable<Cards>, List<Credential>>(records1.Take(query.Limit)),
-                NextCursor = records1.Count > query.Limit ? records1[query.Limit].Cardid : null
+                Results = _mapper.Map<IEnumerable<Cards>, List<Credential>>(page.Take(query.Limit)),
+                NextCursor = page.Count > query.Limit ? page[query.Limit].Cardid : null
             };
         }
     }

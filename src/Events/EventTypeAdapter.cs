@@ -32,7 +32,7 @@ namespace Ixdalin.Sybefen.Services.Events
 
             // The number must parse as a decimal integer. The hex literals below compare against
             // that parsed value, so "16778506" matches 0x0100050A.
-            if (int.TryParse(sybefenEventType.Number, out int sybefenEventTypeIndex) == false)
+            if (int.TryParse(sybefenEventType.Number, out int eventTypeNumber) == false)
             {
                 // The message is the argument name "Number", not a description of the error.
                 throw new ArgumentException(nameof(sybefenEventType.Number));
@@ -40,7 +40,7 @@ namespace Ixdalin.Sybefen.Services.Events
 
             // Any number without a case gets no categories. Such an event type then also gets no
             // tags, yet it is still returned.
-            switch (sybefenEventTypeIndex)
+            switch (eventTypeNumber)
             {
                 // access granted card access request
                 case 0x0100050A:
