@@ -57,7 +57,7 @@ namespace Ixdalin.Sybefen.Services
             return new AreaDomainQueryResponse
             {
                 Results = areas,
-                NextCursor = queryResult.NextCursor ?? null
+                NextCursor = queryResult.NextCursor
             };
         }
         private async Task<Area> ConvertAsync(SybefenArea sybefenArea)

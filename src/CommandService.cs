@@ -100,19 +100,17 @@ namespace Ixdalin.Sybefen.Services
                 _logger.LogError("Failed to resolve caller origin");
                 return null;
             }
-            var userId = clientId;
             var userOrigin = httpContext.Connection.RemoteIpAddress.ToString();
 
-            IxdalinCommand::ICommandExecutionRequest cmd = new ExecuteAcsCommandAdapter
+            return new ExecuteAcsCommandAdapter
             {
                 DeviceId = deviceId,
                 CommandTypeId = commandTypeId,
                 IssuedAt = DateTimeOffset.Now,
                 ExpireAfter = DateTimeOffset.Now.AddMinutes(5),
                 Parameters = context?.Parameters ?? new Dictionary<string, string>(),
-                UserContext = new Ixdalin.MessageBroker.Contracts.Payloads.UserContext(userId, userOrigin, null /*claims*/, null /*additional*/)
+                UserContext = new Ixdalin.MessageBroker.Contracts.Payloads.UserContext(clientId, userOrigin, null /*claims*/, null /*additional*/)
             };
-            return cmd;
         }
 
         /// <summary>

@@ -37,7 +37,7 @@ namespace Ixdalin.Sybefen.Services
                 throw new ArgumentNullException(nameof(query));
             }
             //Query from Persons columns
-            var records = (_personRepository.All).Where(p => query.DivisionIds.Contains(p.Clientid));
+            var records = _personRepository.All.Where(p => query.DivisionIds.Contains(p.Clientid));
 
             if (!string.IsNullOrEmpty(query.CredentialHolderId))
             {

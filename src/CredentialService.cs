@@ -28,7 +28,7 @@ namespace Ixdalin.Sybefen.Services
             {
                 throw new ArgumentNullException(nameof(query));
             }
-            var records = (_cardRepository.All).Where(p => query.DivisionIds.Contains(p.Clientid));
+            var records = _cardRepository.All.Where(p => query.DivisionIds.Contains(p.Clientid));
             if (!string.IsNullOrEmpty(query.CredentialId))
             {
                 records = records.Where(e => e.Cardid.Contains(query.CredentialId));

@@ -76,12 +76,12 @@ public class DeviceTypeService : Configurations.IDeviceTypeService
 		return GetDeviceTypes(sybefenDeviceTypes, events, isIntegrationQuery);
 	}
 
-	static IEnumerable<Models.Configurations.DeviceType> GetDeviceTypes(
+	static IEnumerable<DeviceType> GetDeviceTypes(
 		IEnumerable<SybefenDeviceType> sybefenDeviceTypes,
 		IList<EventType> events,
 		bool isIntegrationQuery)
 	{
-		var deviceTypes = new List<Models.Configurations.DeviceType>();
+		var deviceTypes = new List<DeviceType>();
 		foreach (var sybefenDeviceType in sybefenDeviceTypes)
 		{
 			// Every known family gets all visible events; only families outside the switch get

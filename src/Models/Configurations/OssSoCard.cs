@@ -10,8 +10,8 @@ namespace Ixdalin.Sybefen.Services.Models.Configurations
     /// </summary>
     public class OssSoCard
     {
-        public OssSoCard(CardState state, String codeData = null, Int32 cardType = 0,
-            String credentialHolderId = null, DateTime? validFrom = null, DateTime? validUntil = null,
+        public OssSoCard(CardState state, string codeData = null, int cardType = 0,
+            string credentialHolderId = null, DateTime? validFrom = null, DateTime? validUntil = null,
             bool hasExtendedUnlockTime = false)
         {
             CodeData = codeData;
