@@ -74,7 +74,7 @@ namespace Ixdalin.Sybefen.Services
             foreach (var doorDevice in doorDevices)
             {
                 var properties = doorDevice.GetProperties();
-                if (properties.TryGetValue("areasrc", out string areaSrcId) && properties.TryGetValue("areadest", out string areaDestId) &&
+                if (properties.TryGetValue(AreaConstants.AreaSrcParameter, out string areaSrcId) && properties.TryGetValue(AreaConstants.AreaDestParameter, out string areaDestId) &&
                     (areaSrcId == sybefenArea.Id || areaDestId == sybefenArea.Id))
                 {
                     if (areaSrcId != sybefenArea.Id && areaType != AreaType.Parking && AreaConstants.AreaInfoPerDoorModel.TryGetValue(doorDevice.Type, out AreaInfo areaInfo))

@@ -246,7 +246,7 @@ namespace Ixdalin.Sybefen.Services.Configurations
             // This sets "MaxNo" in the area's own Properties dictionary, so the caller gets back
             // that same instance. A "MaxNo" key already there is replaced, so mapping one area
             // twice gives the same result.
-            area.Properties["MaxNo"] = area.MaxNo.ToString();
+            area.Properties[Area.MaxNoString] = area.MaxNo.ToString();
 
             return area.Properties;
         }
